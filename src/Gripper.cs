@@ -6,11 +6,11 @@ public class Gripper : MonoBehaviour
 {
     bool follow;
     GameObject grabbedCube;
-    readonly FollowCursor Cursor;
+    FollowCursor Cursor;
     // Start is called before the first frame update
     void Start()
     {
-        
+        Cursor = FindObjectOfType<FollowCursor>();
     }
 
     // Update is called once per frame

@@ -14,6 +14,7 @@ public class ScoreManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        Cursor = FindObjectOfType<FollowCursor>();
         Score = "Score: " + scoreValue.ToString();
         // A Text component is needed on this same object.
         GetComponent<Text>().text = Score;
