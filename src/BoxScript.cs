@@ -7,6 +7,8 @@ public class BoxScript : MonoBehaviour
     public bool Red;
     string tag;
     ScoreManager SM;
+    // The cubes this box has counted, so a cube that enters again is not scored twice.
+    List<GameObject> counted = new List<GameObject>();
     public GameObject Score;
     // Start is called before the first frame update
     void Start()
@@ -24,7 +26,8 @@ public class BoxScript : MonoBehaviour
 
     //INCASO CHE OBSTACLE NON SIA un Trigger dovrai inserire l'evento nell'invisible wall
     private void OnTriggerEnter(Collider other) {
-        if(other.gameObject.tag == tag) {
+        if(other.gameObject.tag == tag && !counted.Contains(other.gameObject)) {
+            counted.Add(other.gameObject);
             // Making the box solid lets the cube rest inside it, and stops further trigger entries
             // while the point is pending.
             transform.GetComponent<BoxCollider>().isTrigger = false;

@@ -167,7 +167,7 @@ namespace UnityEngine
             HashSet<(BoxCollider, BoxCollider)> now = new();
             foreach (var a in colliders)
                 foreach (var b in colliders.SkipWhile(c => c != a).Skip(1).Where(a.Overlaps))
-                    if (now.Add((a, b)) && !overlaps.Contains((a, b)) && (a.isTrigger || b.isTrigger))
+                    if ((a.isTrigger || b.isTrigger) && now.Add((a, b)) && !overlaps.Contains((a, b)))
                     {
                         Send(a.gameObject.components, "OnTriggerEnter", b);
                         Send(b.gameObject.components, "OnTriggerEnter", a);
